@@ -64,5 +64,11 @@ namespace DrawMethod_TYSzn
             }
             tempIds.Add(id);
         }
+
+        void BuildRoad(List<ulong> tempIds)
+        {
+            ulong id = CCreateObject.CreateLoft(tempIds.ToArray());
+            tempIds.Add(id);
+        }
     }
 }
